@@ -1,5 +1,6 @@
 /*
- * Carries one console line or status text with its numeric code.
+ * Carries one console line or status text with its numeric code, and the handler type of the
+ * event that delivers it.
  */
 using System;
 
@@ -10,4 +11,6 @@ namespace webfactory
         public int error { get; set; }
         public string data { get; set; }
     }
+
+    public delegate void OnConsoleEventHandler(object sender, ConsoleEventArgs e);
 }

@@ -1,0 +1,37 @@
+/*
+ * Makes small project folders in a temp folder: a .tws with the connection settings and,
+ * when given, a shm.csv. Tests run one at a time, as they share the simulator folder and the
+ * preview server.
+ */
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace webfactory.Tests
+{
+    static class Folders
+    {
+        public const string Header = "\"NAME\";\"OFFSET\";\"SIZE\";\"FORMAT\";\"MODE\";\"ERROR_REPORT\"";
+
+        public static string Make(string name, string shm, string protocol = "0", string tws = null)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "webfactory-" + Guid.NewGuid().ToString("N"), name);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, (tws ?? name) + ".tws"),
+                "[TWS]\nConnUser=operator\nConnPassword=secret\nConnIndirizzoTCP=127.0.0.1\n" +
+                "ConnFtpProtocol=" + protocol + "\nConnFtpPort=2121\n");
+            if (shm != null)
+            {
+                File.WriteAllText(Path.Combine(folder, "shm.csv"), Header + "\n" + shm);
+            }
+            return folder;
+        }
+
+        public static string Read(Project project, string file)
+        {
+            return File.ReadAllText(Path.Combine(project.WorkingDirectory, file));
+        }
+    }
+}
