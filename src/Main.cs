@@ -5,6 +5,7 @@
  * the window end it. Each line the server prints is appended to the console.
  */
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace webfactory
@@ -87,7 +88,8 @@ namespace webfactory
             project.Compile(true);
             if (!server.IsRunning)
             {
-                server.Run(project.WorkingDirectory);
+                // node runs in the program's folder, so a relative project folder is made full.
+                server.Run(Path.GetFullPath(project.WorkingDirectory));
             }
         }
 

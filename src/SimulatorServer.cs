@@ -6,6 +6,7 @@
  * static, so all instances share one server.
  */
 using System;
+using System.IO;
 using System.Text;
 using System.Diagnostics;
 using System.Windows.Forms;
@@ -46,12 +47,12 @@ namespace webfactory
 
         public void Run(string arguments)
         {
-            string serverpath = String.Format("{0}\\simulator", Workspace.AppPath());
+            string serverpath = Path.Combine(Workspace.AppPath(), "simulator");
 
             _processInfo = new ProcessStartInfo("node");
             // The server.js path and the single argument are each quoted so spaces survive;
             // arguments always reaches node as one argument.
-            _processInfo.Arguments = "\"" + serverpath + "\\server.js\" " + QuoteArgument(arguments);
+            _processInfo.Arguments = "\"" + Path.Combine(serverpath, "server.js") + "\" " + QuoteArgument(arguments);
 
 
 

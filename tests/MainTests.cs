@@ -1,7 +1,12 @@
 /*
- * The main window opened on a project folder.
+ * The main window opened on a project folder. Start preview compiles the simulator page and starts
+ * the node server on the project's webedit folder, Stop preview ends it. One test only: each main
+ * window adds its server's handlers to the one worker that all servers share.
  */
+using System;
 using System.IO;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,21 +14,70 @@ namespace webfactory.Tests
 {
     public class MainTests
     {
+        private const string Address = "http://localhost:8088/";
+
+        private static string Get(string url)
+        {
+            using (WebClient client = new WebClient())
+            {
+                return client.DownloadString(url);
+            }
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return condition();
+        }
+
         [Fact]
-        public void TheMainWindowOpensTheFolderGiven()
+        public void TheMainWindowOpensTheFolderAndPreviewsItsPages()
         {
             string folder = Folders.Make("Plant", "\"Level\";\"4\";\"4\";\"2\";\"0\";\"\"\n");
-
-            using (Main main = new Main(new[] { folder }))
+            // The logo as Options sets it; the folder is given relative, as in the README's start command.
+            Directory.CreateDirectory(Path.Combine(folder, Project.folder));
+            File.WriteAllText(Path.Combine(folder, Project.folder, "logo.png"), "png");
+            File.WriteAllText(Path.Combine(folder, Project.folder, "app_data.json"),
+                "{\"rtlimit\": 300, \"logo\": {\"logo\": \"logo.png\", \"style\": \"height:40px\", \"link\": \"/plant\"}}");
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(folder);
+            try
             {
-                main.Show();
-                Assert.True(main.Visible);
-                Assert.Contains("Plant", main.Text);
-                foreach (string file in new[] { "app_data.json", "widget.json", "project.json", "variables.json", "device-vars.json", "index.html" })
+                using (Main main = new Main(new[] { "Plant" }))
                 {
-                    Assert.True(File.Exists(Path.Combine(folder, Project.folder, file)), file);
+                    main.Show();
+                    Assert.Contains("Plant", main.Text);
+                    foreach (string file in new[] { "widget.json", "project.json", "variables.json", "device-vars.json", "index.html" })
+                    {
+                        Assert.True(File.Exists(Path.Combine(folder, Project.folder, file)), file);
+                    }
+                    ToolStrip toolStrip = (ToolStrip)main.Controls.Find("toolStrip", true)[0];
+                    TextBox console = (TextBox)main.Controls.Find("console", true)[0];
+
+                    toolStrip.Items["btnStart"].PerformClick();
+                    Assert.True(WaitFor(() => console.Text.Contains(Address)));
+                    toolStrip.Items["btnStart"].PerformClick();
+                    string page = Get(Address);
+                    Assert.Contains("<title>Preview</title>", page);
+                    Assert.Contains("<a href=\"/plant\"><img src=\"logo.png\" style=\"height:40px\">", page);
+                    Assert.Equal("png", Get(Address + "logo.png"));
+                    Assert.Contains("\"Level\"", Get(Address + "variables.json"));
+                    Assert.True(WaitFor(() => console.Text.Contains("GET /variables.json 200")));
+
+                    toolStrip.Items["btnStop"].PerformClick();
+                    Assert.True(WaitFor(() => console.Text.Contains("EXIT")));
+                    Assert.Throws<WebException>(() => Get(Address));
+                    Assert.Single(console.Lines, l => l.Contains(Address));
+                    main.Close();
                 }
-                main.Close();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
             }
         }
     }
