@@ -365,8 +365,8 @@ namespace webfactory
             SaveToJson(Path.Combine(working, "variables.json"), varsdata);
 
             // Copy Default WebPage
-            String indexfile = Path.Combine(project, working + "/index.html");
-            String redirectfile = Path.Combine(project, working + "/redirect.html");
+            String indexfile = Path.Combine(working, "index.html");
+            String redirectfile = Path.Combine(working, "redirect.html");
             
 
             // File.Copy without overwrite throws if the target exists, hence the deletes first;

@@ -1,5 +1,6 @@
 /*
- * Opening a project folder: the .tws settings, and the variable files written from shm.csv.
+ * Opening a project folder: the .tws settings, and the variable files written from shm.csv and
+ * written again when it changes; then New, Save and Compile on the open project.
  */
 using System;
 using System.IO;
@@ -72,6 +73,79 @@ namespace webfactory.Tests
             JArray vars = (JArray)JObject.Parse(Folders.Read(project, "variables.json"))["vars"];
             Assert.Equal("NO VARIABLES", (string)Assert.Single(vars)["name"]);
             Assert.Empty(JObject.Parse(Folders.Read(project, "device-vars.json"))["devices"]["DEVICE"]["tags"]);
+        }
+
+        [Fact]
+        public void SharedMemoryIsReloadedOnlyWhenNewer()
+        {
+            Project project = new Project(Folders.Make("Plant", "\"Level\";\"4\";\"4\";\"2\";\"0\";\"\"\n"));
+            string shm = Path.Combine(project.project, "shm.csv");
+
+            Assert.False(project.ReloadSharedIfModified());
+
+            File.WriteAllText(shm, Folders.Header + "\n\"Pressure\";\"8\";\"4\";\"2\";\"0\";\"\"\n");
+            File.SetLastWriteTime(shm, DateTime.Now.AddMinutes(1));
+            Assert.True(project.ReloadSharedIfModified());
+            Assert.Contains("Pressure", Folders.Read(project, "variables.json"));
+            Assert.DoesNotContain("Level", Folders.Read(project, "variables.json"));
+        }
+
+        [Fact]
+        public void NewPutsTheDefaultsBack()
+        {
+            string folder = Folders.Make("Plant", null);
+            Directory.CreateDirectory(Path.Combine(folder, Project.folder));
+            File.WriteAllText(Path.Combine(folder, Project.folder, "app_data.json"), "{\"rtlimit\": 500, \"decimal_sep\": \",\"}");
+            File.WriteAllText(Path.Combine(folder, Project.folder, "project.json"), "{\"pages\": [\"a\", \"b\"]}");
+            Project project = new Project(folder);
+            Assert.Equal(500, project.appdata.rtlimit);
+
+            project.New();
+
+            JObject appdata = JObject.Parse(Folders.Read(project, "app_data.json"));
+            Assert.Equal(300, (int)appdata["rtlimit"]);
+            Assert.Equal(".", (string)appdata["decimal_sep"]);
+            Assert.Equal(new[] { "index" }, JObject.Parse(Folders.Read(project, "project.json"))["pages"].Select(p => (string)p));
+        }
+
+        [Fact]
+        public void SaveWritesTheJsonAndCopiesTheDeployPagesForARelativeFolder()
+        {
+            string folder = Folders.Make("Plant", "\"Level\";\"4\";\"4\";\"2\";\"0\";\"\"\n");
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(folder);
+            try
+            {
+                Project project = new Project("Plant");
+                project.appdata.decimal_sep = ",";
+                File.Delete(project.ProjectPath("variables.json"));
+
+                project.Save();
+
+                Assert.Equal(",", (string)JObject.Parse(Folders.Read(project, "app_data.json"))["decimal_sep"]);
+                Assert.Equal("{}", Folders.Read(project, "widget.json"));
+                Assert.Contains("\"Level\"", Folders.Read(project, "variables.json"));
+                Assert.Equal(File.ReadAllText(project.SimulatorPath("app/deploy.html")), Folders.Read(project, "index.html"));
+                Assert.Equal(File.ReadAllText(project.SimulatorPath("app/redirect.html")), Folders.Read(project, "redirect.html"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
+        }
+
+        [Fact]
+        public void CompileLinksTheLogoOrTheRoot()
+        {
+            Project project = new Project(Folders.Make("Plant", null));
+            Assert.Contains("<a href=\"/\"></a>", Folders.Read(project, "index.html"));
+
+            project.appdata.logo = new Logo() { logo = "logo.png", style = "height:40px", link = "/plant" };
+            File.WriteAllText(project.ProjectPath("logo.png"), "png");
+            project.Compile();
+
+            Assert.Contains("<a href=\"/plant\"><img src=\"logo.png\" style=\"height:40px\"> </a>", Folders.Read(project, "index.html"));
+            Assert.Equal("png", File.ReadAllText(project.SimulatorPath("app/logo.png")));
         }
     }
 }
