@@ -14,30 +14,32 @@ namespace webfactory.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        private static Options Edit(Project project)
+        /// <summary>
+        /// Opens Options on a new project with a logo, fills in every field, then clicks the button.
+        /// </summary>
+        private static Project EditAndClick(string button, DialogResult result)
         {
-            Options options = new Options(project);
-            options.Show();
-            Find<NumericUpDown>(options, "samples").Value = 500;
-            Find<TextBox>(options, "decimals").Text = ",";
-            Find<TextBox>(options, "thousands").Text = ".";
-            Find<TextBox>(options, "textStyle").Text = "height:40px";
-            Find<TextBox>(options, "textLink").Text = "/plant";
-            Find<TextBox>(options, "textCSS").Text = "body { color: red; }";
-            return options;
+            Project project = new Project(Folders.Make("Plant", null));
+            project.appdata.logo = new Logo() { logo = "logo.png" };
+            using (Options options = new Options(project))
+            {
+                options.Show();
+                Find<NumericUpDown>(options, "samples").Value = 500;
+                Find<TextBox>(options, "decimals").Text = ",";
+                Find<TextBox>(options, "thousands").Text = ".";
+                Find<TextBox>(options, "textStyle").Text = "height:40px";
+                Find<TextBox>(options, "textLink").Text = "/plant";
+                Find<TextBox>(options, "textCSS").Text = "body { color: red; }";
+                Find<Button>(options, button).PerformClick();
+                Assert.Equal(result, options.DialogResult);
+            }
+            return project;
         }
 
         [Fact]
         public void OkStoresTheOptionsAndWritesTheCss()
         {
-            Project project = new Project(Folders.Make("Plant", null));
-            project.appdata.logo = new Logo() { logo = "logo.png" };
-
-            using (Options options = Edit(project))
-            {
-                Find<Button>(options, "btnOk").PerformClick();
-                Assert.Equal(DialogResult.OK, options.DialogResult);
-            }
+            Project project = EditAndClick("btnOk", DialogResult.OK);
 
             Assert.Equal(500, project.appdata.rtlimit);
             Assert.Equal(",", project.appdata.decimal_sep);
@@ -51,14 +53,7 @@ namespace webfactory.Tests
         [Fact]
         public void CancelChangesNothing()
         {
-            Project project = new Project(Folders.Make("Plant", null));
-            project.appdata.logo = new Logo() { logo = "logo.png" };
-
-            using (Options options = Edit(project))
-            {
-                Find<Button>(options, "btnCancel").PerformClick();
-                Assert.Equal(DialogResult.Cancel, options.DialogResult);
-            }
+            Project project = EditAndClick("btnCancel", DialogResult.Cancel);
 
             Assert.Equal(300, project.appdata.rtlimit);
             Assert.Equal(".", project.appdata.decimal_sep);
