@@ -1,6 +1,5 @@
 /*
- * Carries one console line or status text with its numeric code, and the handler type of the
- * event that delivers it.
+ * Carries one console line or status text with its numeric code.
  */
 using System;
 
