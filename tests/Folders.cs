@@ -15,6 +15,8 @@ namespace webfactory.Tests
     {
         public const string Header = "\"NAME\";\"OFFSET\";\"SIZE\";\"FORMAT\";\"MODE\";\"ERROR_REPORT\"";
 
+        public const string Level = "\"Level\";\"4\";\"4\";\"2\";\"0\";\"\"\n";
+
         public static string Make(string name, string shm, string protocol = "0", string tws = null)
         {
             string folder = Path.Combine(Path.GetTempPath(), "webfactory-" + Guid.NewGuid().ToString("N"), name);
@@ -27,6 +29,24 @@ namespace webfactory.Tests
                 File.WriteAllText(Path.Combine(folder, "shm.csv"), Header + "\n" + shm);
             }
             return folder;
+        }
+
+        /// <summary>
+        /// Runs the test from the folder's parent, so that the folder can be named relative, as in
+        /// the README's start command.
+        /// </summary>
+        public static void InParent(string folder, Action run)
+        {
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(folder);
+            try
+            {
+                run();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
         }
 
         public static string Read(Project project, string file)

@@ -37,15 +37,13 @@ namespace webfactory.Tests
         [Fact]
         public void TheMainWindowOpensTheFolderAndPreviewsItsPages()
         {
-            string folder = Folders.Make("Plant", "\"Level\";\"4\";\"4\";\"2\";\"0\";\"\"\n");
-            // The logo as Options sets it; the folder is given relative, as in the README's start command.
+            string folder = Folders.Make("Plant", Folders.Level);
+            // The logo as Options sets it.
             Directory.CreateDirectory(Path.Combine(folder, Project.folder));
             File.WriteAllText(Path.Combine(folder, Project.folder, "logo.png"), "png");
             File.WriteAllText(Path.Combine(folder, Project.folder, "app_data.json"),
                 "{\"rtlimit\": 300, \"logo\": {\"logo\": \"logo.png\", \"style\": \"height:40px\", \"link\": \"/plant\"}}");
-            string current = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Path.GetDirectoryName(folder);
-            try
+            Folders.InParent(folder, () =>
             {
                 using (Main main = new Main(new[] { "Plant" }))
                 {
@@ -74,11 +72,7 @@ namespace webfactory.Tests
                     Assert.Single(console.Lines, l => l.Contains(Address));
                     main.Close();
                 }
-            }
-            finally
-            {
-                Environment.CurrentDirectory = current;
-            }
+            });
         }
     }
 }

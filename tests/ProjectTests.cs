@@ -78,7 +78,7 @@ namespace webfactory.Tests
         [Fact]
         public void SharedMemoryIsReloadedOnlyWhenNewer()
         {
-            Project project = new Project(Folders.Make("Plant", "\"Level\";\"4\";\"4\";\"2\";\"0\";\"\"\n"));
+            Project project = new Project(Folders.Make("Plant", Folders.Level));
             string shm = Path.Combine(project.project, "shm.csv");
 
             Assert.False(project.ReloadSharedIfModified());
@@ -111,10 +111,8 @@ namespace webfactory.Tests
         [Fact]
         public void SaveWritesTheJsonAndCopiesTheDeployPagesForARelativeFolder()
         {
-            string folder = Folders.Make("Plant", "\"Level\";\"4\";\"4\";\"2\";\"0\";\"\"\n");
-            string current = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Path.GetDirectoryName(folder);
-            try
+            string folder = Folders.Make("Plant", Folders.Level);
+            Folders.InParent(folder, () =>
             {
                 Project project = new Project("Plant");
                 project.appdata.decimal_sep = ",";
@@ -127,11 +125,7 @@ namespace webfactory.Tests
                 Assert.Contains("\"Level\"", Folders.Read(project, "variables.json"));
                 Assert.Equal(File.ReadAllText(project.SimulatorPath("app/deploy.html")), Folders.Read(project, "index.html"));
                 Assert.Equal(File.ReadAllText(project.SimulatorPath("app/redirect.html")), Folders.Read(project, "redirect.html"));
-            }
-            finally
-            {
-                Environment.CurrentDirectory = current;
-            }
+            });
         }
 
         [Fact]
