@@ -166,9 +166,9 @@ namespace webfactory
                 case 1: TransferProtocol = Enum.GetName(typeof(TRANSFER_PROTOCOLS), TRANSFER_PROTOCOLS.SFTP).ToLower(); break;
                 default: TransferProtocol = Enum.GetName(typeof(TRANSFER_PROTOCOLS), TRANSFER_PROTOCOLS.FTP).ToLower(); break;
             }
-            // The port is read as a 16-bit number, so text or a value above 32767 throws rather
-            // than falling back to the default 21.
-            TransferPort = Convert.ToInt16(ini.Read(TWS_INI_FTP_PORT, TWS_INI_SECTION));
+            // The port is read as a number, so text throws rather than falling back to the
+            // default 21.
+            TransferPort = Convert.ToInt32(ini.Read(TWS_INI_FTP_PORT, TWS_INI_SECTION));
             Logs.Info("PROJECT", String.Format("READING AUTHENTICATION {0} {1}", ip, username));
         }
         /// <summary>
@@ -259,13 +259,13 @@ namespace webfactory
                     // The first line (i == 0) is always skipped, and later lines need exactly six
                     // semicolon-separated fields with quotes stripped. For
                     // "Level";"4";"4";"2";"0";"" the item is Level, offset 4, size 4, type Float.
-                    // A non-numeric field makes Convert.ToInt16 throw and stops the whole load.
+                    // A non-numeric field makes the conversion throw and stops the whole load.
                     if ((x.Count() == 6) & (i > 0))
                     {
 
                         var name = x[0].Replace("\"", "");
-                        var ofs = Convert.ToInt16(x[1].Replace("\"", "")); ;
-                        var size = Convert.ToInt16(x[2].Replace("\"", ""));
+                        var ofs = Convert.ToInt32(x[1].Replace("\"", "")); ;
+                        var size = Convert.ToInt32(x[2].Replace("\"", ""));
                         var vformat = Convert.ToInt16(x[3].Replace("\"", ""));
                         var mode = Convert.ToInt16(x[4].Replace("\"", ""));
                         var ERROR_REPORT = x[5].Replace("\"", "");

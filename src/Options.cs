@@ -82,7 +82,11 @@ namespace webfactory
                 string filename = Path.Combine(project.WorkingDirectory,
                     String.Format("logo{0}",fi.Extension));
 
-                File.Copy(d.FileName, filename , true);
+                // A logo picked from the working directory is already the copy.
+                if (!String.Equals(Path.GetFullPath(d.FileName), Path.GetFullPath(filename), StringComparison.OrdinalIgnoreCase))
+                {
+                    File.Copy(d.FileName, filename , true);
+                }
                 logo.ImageLocation = filename;
                 // A fresh Logo drops the previous style and link, and the text boxes are refilled
                 // from the new object.
@@ -93,6 +97,7 @@ namespace webfactory
                 textStyle.Text = project.appdata.logo.style;
                 textLink.Text = project.appdata.logo.link;
             }
+            d.Dispose();
         }
     }
 }

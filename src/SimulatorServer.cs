@@ -197,6 +197,7 @@ namespace webfactory
             {
                 process.Kill();
                 process.WaitForExit();
+                process.Dispose();
             }
 
         }

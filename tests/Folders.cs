@@ -23,7 +23,7 @@ namespace webfactory.Tests
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, (tws ?? name) + ".tws"),
                 "[TWS]\nConnUser=operator\nConnPassword=secret\nConnIndirizzoTCP=127.0.0.1\n" +
-                "ConnFtpProtocol=" + protocol + "\nConnFtpPort=2121\n");
+                "ConnFtpProtocol=" + protocol + "\nConnFtpPort=40021\n");
             if (shm != null)
             {
                 File.WriteAllText(Path.Combine(folder, "shm.csv"), Header + "\n" + shm);

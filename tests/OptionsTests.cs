@@ -1,7 +1,10 @@
 /*
  * The Options dialog, driven through its own controls and buttons.
  */
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -59,6 +62,36 @@ namespace webfactory.Tests
             Assert.Equal(".", project.appdata.decimal_sep);
             Assert.Null(project.appdata.logo.style);
             Assert.False(File.Exists(project.ProjectPath("custom.css")));
+        }
+
+        [Fact]
+        public void ChoosingTheLogoAlreadyInTheWorkingFolderKeepsIt()
+        {
+            Project project = new Project(Folders.Make("Plant", null));
+            string logo = project.ProjectPath("logo.png");
+            File.WriteAllText(logo, "png");
+            using (Options options = new Options(project))
+            using (Timer timer = new Timer() { Interval = 100 })
+            {
+                options.Show();
+                // Picks the file in the open file dialog once it is up.
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != options);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = logo;
+                        dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }
+                };
+                timer.Start();
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Find<PictureBox>(options, "logo"), new object[] { EventArgs.Empty });
+            }
+
+            Assert.Equal("logo.png", project.appdata.logo.logo);
+            Assert.Equal("png", File.ReadAllText(logo));
         }
     }
 }

@@ -23,7 +23,7 @@ namespace webfactory.Tests
             Assert.Equal("operator", project.username);
             Assert.Equal("secret", project.password);
             Assert.Equal(expected, project.TransferProtocol);
-            Assert.Equal(2121, project.TransferPort);
+            Assert.Equal(40021, project.TransferPort);
         }
 
         [Fact]
@@ -53,7 +53,7 @@ namespace webfactory.Tests
                 "\"ErrorReport_Pump\";\"4\";\"4\";\"0\";\"0\";\"\"\n" +
                 "\"Broken\";\"8\";\"4\";\"2\"\n" +
                 "\"Level\";\"8\";\"4\";\"2\";\"0\";\"\"\n" +
-                "\"Recipe\";\"12\";\"32\";\"3\";\"2\";\"\"\n"));
+                "\"Recipe\";\"40000\";\"40000\";\"3\";\"2\";\"\"\n"));
 
             JArray vars = (JArray)JObject.Parse(Folders.Read(project, "variables.json"))["vars"];
             Assert.Equal(new[] { "Level", "Pump", "Recipe" }, vars.Select(v => (string)v["name"]));
