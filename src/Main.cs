@@ -32,6 +32,7 @@ namespace webfactory
                 {
                     folder = d.SelectedPath;
                 }
+                d.Dispose();
             }
 
             if (folder != null)
@@ -79,7 +80,10 @@ namespace webfactory
 
         private void btnOptions_Click(object sender, EventArgs e)
         {
-            new Options(project).ShowDialog();
+            using (Options options = new Options(project))
+            {
+                options.ShowDialog();
+            }
         }
 
         private void btnStart_Click(object sender, EventArgs e)
