@@ -67,7 +67,7 @@ namespace webfactory
         /// go here.
         /// </summary>
         private string working;
-        private const string shardfilename = "shm.csv";
+        private const string sharedfilename = "shm.csv";
         private const char csvsep = ';';
         private const string ignore_error_var = "ErrorReport_";
 
@@ -127,23 +127,22 @@ namespace webfactory
 
         public void LoadFTP()
         {
-            DirectoryInfo _di_ =  new DirectoryInfo(project);
             // The expected file is named after the project folder: for C:\work\Plant it is
             // C:\work\Plant\Plant.tws.
-            String projFile = Path.Combine(project, String.Format("{0}.tws",_di_.Name));
+            String projFile = Path.Combine(project, String.Format("{0}.tws", new DirectoryInfo(project).Name));
             // test if file exists, try search if not exists
             if (!File.Exists(projFile))
             {
 
-                FileInfo _twsf = new FileInfo(projFile);
+                FileInfo twsFile = new FileInfo(projFile);
                 // When that file is missing, the first *.tws in the same folder is used instead;
                 // if there is none, loading fails with an exception.
-                String[] _found_ = Directory.GetFiles(_twsf.DirectoryName, "*.tws");
-                Logs.Info("PROJECT", String.Format("SEARCHING TWS FILE IN [{0}]", _twsf.DirectoryName));
-                if (_found_.Length > 0)
+                String[] found = Directory.GetFiles(twsFile.DirectoryName, "*.tws");
+                Logs.Info("PROJECT", String.Format("SEARCHING TWS FILE IN [{0}]", twsFile.DirectoryName));
+                if (found.Length > 0)
                 {
-                    Logs.Info("PROJECT", String.Format("FILE [{0}] NOT FOUND SWITCH TO [{1}]", projFile, _found_[0]));
-                    projFile = _found_[0];
+                    Logs.Info("PROJECT", String.Format("FILE [{0}] NOT FOUND SWITCH TO [{1}]", projFile, found[0]));
+                    projFile = found[0];
                 }
                 else
                 {
@@ -204,10 +203,10 @@ namespace webfactory
         /// </summary>
         public bool ReloadSharedIfModified()
         {
-            String _ff_ = Path.Combine(project, shardfilename);
-            if (File.Exists(_ff_))
+            String sharedfile = Path.Combine(project, sharedfilename);
+            if (File.Exists(sharedfile))
             {
-                if (File.GetLastWriteTime(_ff_) > modified)
+                if (File.GetLastWriteTime(sharedfile) > modified)
                 {
                     Logs.Info("PROJECT", String.Format("RELOAD SHARED MEMORY (MODIFIED)"));
                     LoadSharedMemory();
@@ -237,7 +236,7 @@ namespace webfactory
         {
             int i = 0;
 
-            String fn = Path.Combine(project, shardfilename);
+            String fn = Path.Combine(project, sharedfilename);
             String fn_json = Path.Combine(working, "variables.json");
             String fn_json_devices = Path.Combine(working, "device-vars.json");
 
