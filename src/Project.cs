@@ -263,7 +263,7 @@ namespace webfactory
                     {
 
                         var name = x[0].Replace("\"", "");
-                        var ofs = Convert.ToInt32(x[1].Replace("\"", "")); ;
+                        var ofs = Convert.ToInt32(x[1].Replace("\"", ""));
                         var size = Convert.ToInt32(x[2].Replace("\"", ""));
                         var vformat = Convert.ToInt16(x[3].Replace("\"", ""));
                         var mode = Convert.ToInt16(x[4].Replace("\"", ""));
@@ -301,7 +301,7 @@ namespace webfactory
                                     name = name,
                                     tag = e.Tag(),
                                     type = e.type()
-                                }); ;
+                                });
                             }
                             else
                             {
