@@ -152,7 +152,7 @@ namespace webfactory
             this.logo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.logo.TabIndex = 2;
             this.logo.TabStop = false;
-            this.logo.Click += new System.EventHandler(this.log_Click);
+            this.logo.Click += new System.EventHandler(this.logo_Click);
             // 
             // labelStyle
             // 

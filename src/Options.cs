@@ -69,7 +69,7 @@ namespace webfactory
 
         }
 
-        private void log_Click(object sender, EventArgs e)
+        private void logo_Click(object sender, EventArgs e)
         {
             OpenFileDialog d = new OpenFileDialog();
             d.Filter = "Images|*.png;*.jpg";
